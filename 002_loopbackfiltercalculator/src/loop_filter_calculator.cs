@@ -1693,7 +1693,7 @@ namespace loopback_filter_calculator
                 plotGain.PeData.X[3, j] = (float)my_points[j];
                 plotGain.PeData.Y[3, j] = (float)(20 * Math.Log10(closedLoop_user_gain[j]));
             }
-            plotGain.PeGrid.Configure.XAxisScaleControl = ScaleControl.Log;
+            plotGain.PeGrid.Configure.XAxisScaleControl = Gigasoft.ProEssentials.Enums.ScaleControl.Log;
             plotGain.Refresh();
             m_b_rev_plot_done = true;
 
@@ -2278,7 +2278,7 @@ namespace loopback_filter_calculator
                 // as shown in the label.
                 integrated_noise += (total_noise * 1000 );
             }
-            plotNoise.PeGrid.Configure.XAxisScaleControl = ScaleControl.Log;
+            plotNoise.PeGrid.Configure.XAxisScaleControl = Gigasoft.ProEssentials.Enums.ScaleControl.Log;
             plotNoise.Refresh();
             // Converted to dB and truncated to two decimals.
             integrated_noise = 10 * Math.Log10(integrated_noise);

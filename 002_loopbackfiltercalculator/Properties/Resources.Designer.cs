@@ -1,0 +1,33 @@
+namespace loopback_filter_calculator.Properties
+{
+    /// <summary>
+    /// A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        /// <summary>
+        /// Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("loopback_filter_calculator.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap loop_filter_diagram
+        {
+            get
+            {
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("loop_filter_diagram")));
+            }
+        }
+    }
+}
