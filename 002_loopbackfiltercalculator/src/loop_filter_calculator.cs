@@ -1741,14 +1741,14 @@ namespace loopback_filter_calculator
 
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotGain.PeData.X[5, j] = (float)my_points[j];
-                plotGain.PeData.Y[5, j] = (float)pm_ideal_phase[j];
+                plotGain.PeData.X[4, j] = (float)my_points[j];
+                plotGain.PeData.Y[4, j] = (float)pm_ideal_phase[j];
             }
             plotNoise.PeString.SubsetLabels[1] = "User Defined";
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotGain.PeData.X[6, j] = (float)my_points[j];
-                plotGain.PeData.Y[6, j] = (float)pm_user_phase[j];
+                plotGain.PeData.X[5, j] = (float)my_points[j];
+                plotGain.PeData.Y[5, j] = (float)pm_user_phase[j];
             }
             plotGain.Refresh();
             // The first sign change of the open-loop gain in dB is the 0 dB crossover. Dividing
