@@ -42,16 +42,18 @@ namespace Gigasoft.ProEssentials
             base.OnPaint(e);
             Graphics g = e.Graphics;
             bool log = PeGrid.Configure.XAxisScaleControl == Enums.ScaleControl.Log;
-            StringFormat center = new StringFormat { Alignment = StringAlignment.Center };
-            using (Font bold = new Font(Font, FontStyle.Bold))
-                g.DrawString(PeString.MainTitle, bold, Brushes.Black, new RectangleF(0, 4, Width, 20), center);
             Rectangle area = new Rectangle(60, 28, Math.Max(Width - 75, 1), Math.Max(Height - 90, 1));
             g.DrawRectangle(Pens.Gray, area);
-            g.DrawString(PeString.XAxisLabel, Font, Brushes.Black, new RectangleF(area.Left, area.Bottom + 18, area.Width, 20), center);
-            g.TranslateTransform(4, area.Top + area.Height / 2);
-            g.RotateTransform(-90);
-            g.DrawString(PeString.YAxisLabel, Font, Brushes.Black, 0, 0, center);
-            g.ResetTransform();
+            using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center })
+            using (Font bold = new Font(Font, FontStyle.Bold))
+            {
+                g.DrawString(PeString.MainTitle, bold, Brushes.Black, new RectangleF(0, 4, Width, 20), center);
+                g.DrawString(PeString.XAxisLabel, Font, Brushes.Black, new RectangleF(area.Left, area.Bottom + 18, area.Width, 20), center);
+                g.TranslateTransform(4, area.Top + area.Height / 2);
+                g.RotateTransform(-90);
+                g.DrawString(PeString.YAxisLabel, Font, Brushes.Black, 0, 0, center);
+                g.ResetTransform();
+            }
 
             // Bounds of the points that can be drawn.
             double xMin = double.MaxValue, xMax = double.MinValue, yMin = double.MaxValue, yMax = double.MinValue;
@@ -181,14 +183,16 @@ namespace Gigasoft.ProEssentials
         public int Subsets
         {
             get { return subsets; }
-            set { subsets = value; X.Resize(subsets, points); Y.Resize(subsets, points); }
+            set { subsets = value; Resize(); }
         }
 
         public int Points
         {
             get { return points; }
-            set { points = value; X.Resize(subsets, points); Y.Resize(subsets, points); }
+            set { points = value; Resize(); }
         }
+
+        void Resize() { X.Resize(subsets, points); Y.Resize(subsets, points); }
     }
 
     public class PeDataArray
