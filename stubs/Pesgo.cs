@@ -42,7 +42,18 @@ namespace Gigasoft.ProEssentials
             base.OnPaint(e);
             Graphics g = e.Graphics;
             bool log = PeGrid.Configure.XAxisScaleControl == Enums.ScaleControl.Log;
-            Rectangle area = new Rectangle(60, 28, Math.Max(Width - 75, 1), Math.Max(Height - 90, 1));
+            // Legend under the axis label: an entry that would pass the right edge starts a new row,
+            // and the plot area ends higher by the added rows.
+            PointF[] legend = new PointF[PeData.Subsets];
+            float legendX = 60, legendY = 0;
+            for (int s = 0; s < legend.Length; s++)
+            {
+                float entry = 20 + g.MeasureString(PeString.SubsetLabels[s], Font).Width;
+                if (legendX > 60 && legendX + entry - 6 > Width) { legendX = 60; legendY += Font.Height + 2; }
+                legend[s] = new PointF(legendX, legendY);
+                legendX += entry;
+            }
+            Rectangle area = new Rectangle(60, 28, Math.Max(Width - 75, 1), Math.Max(Height - 90 - (int)legendY, 1));
             g.DrawRectangle(Pens.Gray, area);
             using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center })
             using (Font bold = new Font(Font, FontStyle.Bold))
@@ -73,7 +84,6 @@ namespace Gigasoft.ProEssentials
             string right = (log ? Math.Pow(10, xMax) : xMax).ToString("G4");
             g.DrawString(right, Font, Brushes.Black, area.Right - g.MeasureString(right, Font).Width, area.Bottom + 2);
 
-            float legendX = area.Left;
             for (int s = 0; s < PeData.Subsets; s++)
             {
                 using (Pen pen = new Pen(colors[s % colors.Length]))
@@ -90,11 +100,9 @@ namespace Gigasoft.ProEssentials
                         if (run.Count > 1) g.DrawLines(pen, run.ToArray());
                         run.Clear();
                     }
-                    // One-line legend under the axis label.
-                    string label = PeString.SubsetLabels[s];
-                    g.DrawLine(pen, legendX, area.Bottom + 46, legendX + 12, area.Bottom + 46);
-                    g.DrawString(label, Font, Brushes.Black, legendX + 14, area.Bottom + 40);
-                    legendX += 20 + g.MeasureString(label, Font).Width;
+                    PointF at = new PointF(legend[s].X, area.Bottom + legend[s].Y);
+                    g.DrawLine(pen, at.X, at.Y + 46, at.X + 12, at.Y + 46);
+                    g.DrawString(PeString.SubsetLabels[s], Font, Brushes.Black, at.X + 14, at.Y + 40);
                 }
             }
         }
