@@ -1,7 +1,7 @@
 // Stand-in for Gigasoft ProEssentials' Pesgo chart, which no registry serves: a small working
 // replacement with only the members that the loop filter form calls. It holds Subsets x Points
-// values of X and Y and draws each subset as a line. Zooming, scroll bars and coordinate
-// prompting are only stored.
+// values of X and Y and draws each subset as a line, named in a legend that wraps to as many rows
+// as the control's width needs. Zooming, scroll bars and coordinate prompting are only stored.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
