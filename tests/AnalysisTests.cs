@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
 using Xunit;
@@ -55,6 +57,11 @@ namespace LoopFilterCalculator.Tests
                 Assert.Equal("12566", window["tBox_R2_calc"]);
                 PeData gain = window.Get<Pesgo>("plotGain").PeData;
                 Assert.NotEqual(gain.Y[0, 79], gain.Y[1, 79]);
+
+                // A loop gain under 0 dB over the whole sweep has no crossover to report.
+                window["tBox_Icp"] = "0.00001";
+                Assert.Equal(new[] { "The open loop gain does not cross 0 dB between 1 kHz and 10 MHz." }, window.Click("btn_rev_plot"));
+                Assert.Equal("", window["tBox_BW_actual"]);
             }
         }
 
@@ -130,6 +137,8 @@ namespace LoopFilterCalculator.Tests
                 Assert.Equal(new[] { "Check the input value(s). It is not a number." }, window.Click("btn_rev_plot"));
                 Assert.Equal("", window["tBox_BW_actual"]);
                 Assert.Equal(0, window.Get<Pesgo>("plotGain").PeData.Points);
+                // Update Noise stops at the first empty User Defined box, with one message.
+                Assert.Equal(new[] { "Check the input value(s). It is not a number." }, window.Click("btn_plot_noise"));
 
                 window["tBox_Icp"] = "0";
                 Assert.Equal(new[] { "Input parameters can not be zero." }, window.Click("btn_calc"));
@@ -141,6 +150,26 @@ namespace LoopFilterCalculator.Tests
                 Assert.Empty(window.Click("btn_calc"));
                 Assert.Equal("12566", window["tBox_R2_calc"]);
                 Assert.Equal("689.18", window["tBox_c2_calc"]);
+
+                // A lone minus passes the pattern but is no number; a letter is no decimal point.
+                window["tBox_BW"] = "-";
+                Assert.Equal(new[] { "Please enter a valid integer number (-2147483648 to 2147483647)" }, window.Click("btn_calc"));
+                window["tBox_BW"] = "8a0";
+                Assert.Equal(new[] { "Check the input value(s). It is not a number." }, window.Click("btn_calc"));
+
+                // The decimal point is '.' in a culture that writes a comma.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    window["tBox_BW"] = "80";
+                    window["tBox_Icp"] = "2.0";
+                    Assert.Empty(window.Click("btn_calc"));
+                    Assert.Equal("12566", window["tBox_R2_calc"]);
+                    Assert.Equal("689.18", window["tBox_c2_user"]);
+                    Assert.InRange(double.Parse(window["tBox_PM_actual"], CultureInfo.InvariantCulture), 58, 62);
+                }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
             }
         }
     }

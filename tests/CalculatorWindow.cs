@@ -33,7 +33,8 @@ namespace LoopFilterCalculator.Tests
 
         /// <summary>
         /// Clicks the button and returns the text of every message box that the click shows,
-        /// closing each one as it opens.
+        /// closing each one as it opens; past 20 boxes it throws, so that a box shown at every
+        /// sweep point fails the test instead of running for minutes.
         /// </summary>
         public List<string> Click(string button)
         {
@@ -49,6 +50,7 @@ namespace LoopFilterCalculator.Tests
                         messages.Add((string)text.GetValue(open));
                         open.Close();
                     }
+                    if (messages.Count > 20) throw new InvalidOperationException("Too many message boxes");
                 };
                 timer.Start();
                 Get<Button>(button).PerformClick();

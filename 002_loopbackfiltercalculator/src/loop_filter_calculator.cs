@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
 using System.Text.RegularExpressions;
 //Import PE.NET namespace
 using Gigasoft.ProEssentials;
@@ -1438,7 +1439,7 @@ namespace loopback_filter_calculator
                 base_var = 16;
             }
             else if (!Regex.IsMatch(sb, @"^[\d\-]+$") &&
-                    !Regex.IsMatch(sb, @"^[\d\-]+.\d+$"))
+                    !Regex.IsMatch(sb, @"^[\d\-]+\.\d+$"))
             {
                 ret = true;
                 MessageBox.Show("Check the input value(s). It is not a number.",
@@ -1449,17 +1450,17 @@ namespace loopback_filter_calculator
             {
                 try
                 {
-                    // A '.' selects double parsing. Anything else is parsed as a 32-bit integer,
-                    // so whole numbers outside the Int32 range fail here even though they pass the
-                    // regex.
-                    if (sb.Contains(".")) number = Convert.ToDouble(sb.ToString());
+                    // A '.' selects double parsing, with '.' as the decimal point whatever the
+                    // culture. Anything else is parsed as a 32-bit integer, so whole numbers outside
+                    // the Int32 range, or a lone '-', pass the regex and are rejected here.
+                    if (sb.Contains(".")) number = Convert.ToDouble(sb.ToString(), CultureInfo.InvariantCulture);
                     else number = Convert.ToInt32(sb.ToString(), base_var);           // convert to int
                 }
-                catch (System.FormatException e)
+                catch (System.Exception e) when (e is System.FormatException || e is System.OverflowException)
                 {
                     ret = true;
-                    throw new System.ArgumentException
-                        ("Please enter a valid integer number (-2147483648 to 2147483647)", e);
+                    MessageBox.Show("Please enter a valid integer number (-2147483648 to 2147483647)",
+                                    "Bad input data", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             return ret;
@@ -1677,7 +1678,7 @@ namespace loopback_filter_calculator
             int bw = 0;
             double pm = 0;
 
-            for (int j = 0; j < (sweeping_points - 1); j++)
+            for (int j = 0; j < sweeping_points; j++)
             {
                 plotGain.PeData.X[0, j] = (float)my_points[j];
                 // Magnitude in dB (20·log10). Sign changes in this array mark the unity-gain
@@ -1754,14 +1755,25 @@ namespace loopback_filter_calculator
             // The first sign change of the open-loop gain in dB is the 0 dB crossover. Dividing
             // its frequency by the 1 kHz step reports the bandwidth in kHz, for example index 79 →
             // 80000 Hz → 80.
+            // With no crossing inside the sweep there is no bandwidth or phase margin to show.
             int bw_index = find_zero(user_gain_dB);
-            bw = (int)(my_points[bw_index] / FREQ_STEP_SIZE);
-            pm = 180 + ideal_phase[bw_index];
-            // Truncates toward zero to two decimals rather than rounding, for example 52.678 →
-            // 52.67.
-            pm = (int)(pm * 100) / 100.0;
-            tBox_BW_actual.Text = bw.ToString();
-            tBox_PM_actual.Text = pm.ToString();
+            if (bw_index < sweeping_points)
+            {
+                bw = (int)(my_points[bw_index] / FREQ_STEP_SIZE);
+                pm = 180 + ideal_phase[bw_index];
+                // Truncates toward zero to two decimals rather than rounding, for example 52.678 →
+                // 52.67.
+                pm = (int)(pm * 100) / 100.0;
+                tBox_BW_actual.Text = bw.ToString();
+                tBox_PM_actual.Text = pm.ToString(CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                tBox_BW_actual.Text = "";
+                tBox_PM_actual.Text = "";
+                MessageBox.Show("The open loop gain does not cross 0 dB between 1 kHz and 10 MHz.",
+                                "Bad input data", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             tBox_BW_actual.BackColor = Color.Yellow;
             tBox_PM_actual.BackColor = Color.Yellow;
 
@@ -1865,15 +1877,15 @@ namespace loopback_filter_calculator
             // Truncates to two decimals. This matches the precision the text boxes are expected to
             // carry.
             C2 = (int)(C2 * 100) / 100.0;
-            tBox_c2_calc.Text = C2.ToString();
-            tBox_c2_user.Text = C2.ToString();
+            tBox_c2_calc.Text = C2.ToString(CultureInfo.InvariantCulture);
+            tBox_c2_user.Text = C2.ToString(CultureInfo.InvariantCulture);
 
 
             // C1 = C2 / (factor · tan(PM)^1.5). With the defaults: 689.18 / (8·2.2795) ≈ 37.79 pF.
             C1 = C2 / (mod_order * Math.Pow(Math.Tan(PM * (Math.PI / 180)), 1.5));
             C1 = (int)(C1 * 100) / 100.0;
-            tBox_c1_calc.Text = C1.ToString();
-            tBox_c1_user.Text = C1.ToString();
+            tBox_c1_calc.Text = C1.ToString(CultureInfo.InvariantCulture);
+            tBox_c1_user.Text = C1.ToString(CultureInfo.InvariantCulture);
 
             // R3 is set equal to R2.
             R3_raw = (int)R2;
@@ -1883,8 +1895,8 @@ namespace loopback_filter_calculator
             // C1 is truncated to an integer before dividing by 4, for example 37.79 → 37 / 4 =
             // 9.25 pF.
             C3 = (int)C1 / 4.0;
-            tBox_c3_calc.Text = C3.ToString();
-            tBox_c3_user.Text = C3.ToString();
+            tBox_c3_calc.Text = C3.ToString(CultureInfo.InvariantCulture);
+            tBox_c3_user.Text = C3.ToString(CultureInfo.InvariantCulture);
 			// The fractional setting adds a fourth pole identical to the third. The integer
 			// setting writes zeros so that open_loop_gain_complex drops the fourth pole.
 			if(cmbBx_pll_type.Text == "Fractional")
@@ -1899,8 +1911,8 @@ namespace loopback_filter_calculator
 			}
             tBox_R4_calc.Text = R4.ToString();
             tBox_R4_user.Text = R4.ToString();
-            tBox_c4_calc.Text = C4.ToString();
-            tBox_c4_user.Text = C4.ToString();
+            tBox_c4_calc.Text = C4.ToString(CultureInfo.InvariantCulture);
+            tBox_c4_user.Text = C4.ToString(CultureInfo.InvariantCulture);
 
             btn_rev_plot_Click( sender, e);
         }
@@ -2215,6 +2227,15 @@ namespace loopback_filter_calculator
             if (error) return;
             error |= string_to_number(tBox_mod_order.Text, out mod_order);
             if (error) return;
+            // The noise routines parse these boxes again at every sweep point; one bad value would
+            // show its message box at each of them.
+            double user_value;
+            foreach (TextBox tBox in new TextBox[] { tBox_c1_user, tBox_R2_user, tBox_c2_user, tBox_R3_user,
+                                    tBox_c3_user, tBox_R4_user, tBox_c4_user, tBox_Icp, tBox_Ratio, tBox_Kvco })
+            {
+                error |= string_to_number(tBox.Text, out user_value);
+                if (error) return;
+            }
             
             plotNoise.PeString.SubTitle = "";
             // The modulator curve is present only for the fractional setting. Its subset index 4
@@ -2283,7 +2304,7 @@ namespace loopback_filter_calculator
             // Converted to dB and truncated to two decimals.
             integrated_noise = 10 * Math.Log10(integrated_noise);
             integrated_noise = (int)(integrated_noise * 100) / 100.0;
-            tBox_noise_integral.Text = integrated_noise.ToString();
+            tBox_noise_integral.Text = integrated_noise.ToString(CultureInfo.InvariantCulture);
             tBox_noise_integral.BackColor = Color.Yellow;
             Cursor.Current = Cursors.Default;
         }
