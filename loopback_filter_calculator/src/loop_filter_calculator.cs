@@ -1710,34 +1710,34 @@ namespace loopback_filter_calculator
                 num_points[i] = i + 1;
                 my_points[i] = (i + 1) * FREQ_STEP_SIZE;
                 my_points_log_freq[i] = Math.Log10(my_points[i]);   // make log scale
-                ideal_phase[i] = calculate_phase(my_points[i], icp, kvco, Fout_div_N, c1_user, c2_user, c3_user, c4_user,
+                user_phase[i] = calculate_phase(my_points[i], icp, kvco, Fout_div_N, c1_user, c2_user, c3_user, c4_user,
                                                  r2_user, r3_user, r4_user);
-                user_phase[i] = calculate_phase(my_points[i], icp, kvco, Fout_div_N, 
+                ideal_phase[i] = calculate_phase(my_points[i], icp, kvco, Fout_div_N, 
                                                c1_calc, c2_calc, c3_calc, c4_calc, r2_calc, r3_calc, r4_calc);
                 // Complex.Arg wraps into (-180°, 180°]. When the phase passes -180° it jumps by
                 // about +360°. After the first jump larger than 350°, every later sample is
                 // lowered by 360° so the curve stays continuous. Only one wrap per curve is
                 // corrected.
-                if(ideal_overshoot==false &&(i>0) &&
-                    ( ideal_phase[i] - ideal_phase[i-1] )>350) 
+                if(user_overshoot==false &&(i>0) &&
+                    ( user_phase[i] - user_phase[i-1] )>350) 
                 {
                     
-                    ideal_overshoot = true;
-                }
-                if (ideal_overshoot)
-                    ideal_phase[i] = ideal_phase[i] - 360;
-
-               if(user_overshoot == false && (i>0) &&
-                   (user_phase[i] - user_phase[i-1]>350)) 
-                {
                     user_overshoot = true;
-                } 
-                if(user_overshoot)
+                }
+                if (user_overshoot)
                     user_phase[i] = user_phase[i] - 360;
 
+               if(ideal_overshoot == false && (i>0) &&
+                   (ideal_phase[i] - ideal_phase[i-1]>350)) 
+                {
+                    ideal_overshoot = true;
+                } 
+                if(ideal_overshoot)
+                    ideal_phase[i] = ideal_phase[i] - 360;
+
                 // Phase margin = 180° + loop phase at each frequency.
-                pm_ideal_phase[i] = 180 + user_phase[i];
-                pm_user_phase[i]  = 180 + ideal_phase[i];
+                pm_ideal_phase[i] = 180 + ideal_phase[i];
+                pm_user_phase[i]  = 180 + user_phase[i];
             }
 
             for (int j = 0; j < sweeping_points; j++)
@@ -1760,7 +1760,7 @@ namespace loopback_filter_calculator
             if (bw_index < sweeping_points)
             {
                 bw = (int)(my_points[bw_index] / FREQ_STEP_SIZE);
-                pm = 180 + ideal_phase[bw_index];
+                pm = 180 + user_phase[bw_index];
                 // Truncates toward zero to two decimals rather than rounding, for example 52.678 →
                 // 52.67.
                 pm = (int)(pm * 100) / 100.0;
