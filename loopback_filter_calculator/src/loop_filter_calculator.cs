@@ -1526,34 +1526,28 @@ namespace loopback_filter_calculator
                                                double C1_val, double C2_val, double C3_val, double C4_val,
                                                double R2_val, double R3_val, double R4_val)
         {
-            double ret;
             Complex gain_complex =  open_loop_gain_complex(freq, Icp, Kvco, div_N,
                                                             C1_val, C2_val, C3_val, C4_val,
                                                             R2_val, R3_val, R4_val);
-            ret = Complex.Abs(gain_complex);
-            return ret;
+            return Complex.Abs(gain_complex);
         }
         private double calculate_phase(int freq, double Icp, double Kvco, double div_N,
                                                double C1_val, double C2_val, double C3_val, double C4_val,
                                                double R2_val, double R3_val, double R4_val)
         {
-            double ret;
             Complex gain_complex = open_loop_gain_complex(freq, Icp, Kvco, div_N,
                                                          C1_val, C2_val, C3_val, C4_val,
                                                           R2_val, R3_val, R4_val);
-            ret = Complex.Arg(gain_complex) * 180 / PI;
-            return ret;
+            return Complex.Arg(gain_complex) * 180 / PI;
         }
         private double calculate_closeLoop_gain(int freq, double unit_scale_gain, double Icp, double Kvco, double div_N,
                                                double C1_val, double C2_val, double C3_val, double C4_val,
                                                double R2_val, double R3_val, double R4_val)
         {
-            double ret;
             Complex close_loop_gain_complex_rtn= close_loop_gain_complex(freq, Icp, Kvco, div_N,
                                             C1_val, C2_val, C3_val, C4_val,
                                                             R2_val, R3_val, R4_val);
-            ret = Complex.Abs(close_loop_gain_complex_rtn);
-            return ret;
+            return Complex.Abs(close_loop_gain_complex_rtn);
         }
         /// <summary>
         /// Returns the first index whose sign differs from element 0. A product of exactly 0 does
@@ -1948,7 +1942,7 @@ namespace loopback_filter_calculator
         {
             bool error = false;
             double all_noise;
-            double ref_noise = 0;    double fout = 0;      double fref = 0;
+            double fout = 0;      double fref = 0;
             ref_noise_debug_rtn = 0;
                         
             // read user parameters
@@ -2005,14 +1999,12 @@ namespace loopback_filter_calculator
                                                             R2_val, R3_val, R4_val);
             comp_rtn = comp_rtn / ratio;
             double abs_rtn = Complex.Abs(comp_rtn);
-            ref_noise = (Math.Pow(abs_rtn, 2)) * all_noise;
-
-            return ref_noise;
+            return (Math.Pow(abs_rtn, 2)) * all_noise;
         }
         private double calculate_vco_noise(int freq, double f_corner, double Q, double noise_floor)
         {
             bool error = false;
-            double all_noise, fout = 0, fref = 0, ref_noise = 0;
+            double all_noise, fout = 0, fref = 0;
 
 
             // read user parameters
@@ -2066,13 +2058,12 @@ namespace loopback_filter_calculator
                                                            R2_val, R3_val, R4_val));
             
             double abs_rtn = Complex.Abs(comp_rtn);
-            ref_noise = (Math.Pow(abs_rtn, 2)) * all_noise;
-            return ref_noise;
+            return (Math.Pow(abs_rtn, 2)) * all_noise;
         }
         private double calculate_pfd_noise(int freq, double norm_noise_floor)
         {
             bool error = false;
-            double all_noise, fout = 0, fref = 0, ref_noise = 0;
+            double all_noise, fout = 0, fref = 0;
 
 
             // read user parameters
@@ -2124,14 +2115,12 @@ namespace loopback_filter_calculator
             // Converts to linear only after the dB addition above.
             all_noise = Math.Pow(10, all_noise / 10);
             double abs_rtn = Complex.Abs(comp_rtn);
-            ref_noise = (Math.Pow(abs_rtn, 2)) * all_noise;
-
-            return ref_noise;
+            return (Math.Pow(abs_rtn, 2)) * all_noise;
         }
         private double calculate_mod_noise(int freq, double mod_order)
         {
             bool error = false;
-            double all_noise, ratio = 0, fout = 0, fref = 0, ref_noise = 0;
+            double all_noise, ratio = 0, fout = 0, fref = 0;
 
 
             // read user parameters
@@ -2184,8 +2173,7 @@ namespace loopback_filter_calculator
              // closed loop.
              comp_rtn = comp_rtn / Fout_div_N;
              double abs_rtn = Complex.Abs(comp_rtn);
-             ref_noise = (Math.Pow(abs_rtn, 2)) * all_noise;
-             return ref_noise;
+             return (Math.Pow(abs_rtn, 2)) * all_noise;
         }
         private void btn_plot_noise_Click(object sender, EventArgs e)
         {
