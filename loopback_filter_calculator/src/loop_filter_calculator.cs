@@ -1420,17 +1420,17 @@ namespace loopback_filter_calculator
         /// an error flag and stop on true. When the input is rejected a message box has already
         /// been shown and number is 0.
         /// </summary>
-        private bool string_to_number(string sb, out double number)
+        private bool string_to_number(string text, out double number)
         {
             bool ret = false;
             number = 0;
             int base_var = 10;
             // Hex is recognised only with an uppercase "0X" prefix and uppercase digits. "0x1f"
             // falls through to the decimal check and is rejected.
-            if (sb.Length > 2 && sb[0].Equals('0') && sb[1].Equals('X'))      // if hex, 
+            if (text.Length > 2 && text[0].Equals('0') && text[1].Equals('X'))      // if hex, 
             {                                                               // then remove the "0x" at the beginning
-                sb = sb.Remove(0, 2);
-                if (!Regex.IsMatch(sb, @"^[\dABCDEF]+$"))
+                text = text.Remove(0, 2);
+                if (!Regex.IsMatch(text, @"^[\dABCDEF]+$"))
                 {
                     ret = true;
                     MessageBox.Show("Check the input value(s). It is not a hex or decimal number.",
@@ -1438,8 +1438,8 @@ namespace loopback_filter_calculator
                 }
                 base_var = 16;
             }
-            else if (!Regex.IsMatch(sb, @"^[\d\-]+$") &&
-                    !Regex.IsMatch(sb, @"^[\d\-]+\.\d+$"))
+            else if (!Regex.IsMatch(text, @"^[\d\-]+$") &&
+                    !Regex.IsMatch(text, @"^[\d\-]+\.\d+$"))
             {
                 ret = true;
                 MessageBox.Show("Check the input value(s). It is not a number.",
@@ -1453,8 +1453,8 @@ namespace loopback_filter_calculator
                     // A '.' selects double parsing, with '.' as the decimal point whatever the
                     // culture. Anything else is parsed as a 32-bit integer, so whole numbers outside
                     // the Int32 range, or a lone '-', pass the regex and are rejected here.
-                    if (sb.Contains(".")) number = Convert.ToDouble(sb.ToString(), CultureInfo.InvariantCulture);
-                    else number = Convert.ToInt32(sb.ToString(), base_var);           // convert to int
+                    if (text.Contains(".")) number = Convert.ToDouble(text, CultureInfo.InvariantCulture);
+                    else number = Convert.ToInt32(text, base_var);           // convert to int
                 }
                 catch (System.Exception e) when (e is System.FormatException || e is System.OverflowException)
                 {
