@@ -1843,7 +1843,7 @@ namespace loopback_filter_calculator
             double div_N = fref / N;
             
             double Fout_div_N = fout / div_N;
-            double R2, C1, C2, R3_raw, C3, R4, C4;
+            double R2, C1, C2, R3, C3, R4, C4;
             int mod_order = 0;
             // The fractional setting uses a C2/C1 ratio factor of 10 instead of 8 and turns on the
             // modulator-noise curve.
@@ -1882,9 +1882,9 @@ namespace loopback_filter_calculator
             tBox_c1_user.Text = C1.ToString(CultureInfo.InvariantCulture);
 
             // R3 is set equal to R2.
-            R3_raw = (int)R2;
-            tBox_R3_calc.Text = R3_raw.ToString();
-            tBox_R3_user.Text = R3_raw.ToString();
+            R3 = R2;
+            tBox_R3_calc.Text = R3.ToString();
+            tBox_R3_user.Text = R3.ToString();
 
             // C1 is truncated to an integer before dividing by 4, for example 37.79 → 37 / 4 =
             // 9.25 pF.
@@ -1895,7 +1895,7 @@ namespace loopback_filter_calculator
 			// setting writes zeros so that open_loop_gain_complex drops the fourth pole.
 			if(cmbBx_pll_type.Text == "Fractional")
 			{
-				R4 = (int)R3_raw;
+				R4 = R3;
 				C4 = C3;
 			}
 			else
