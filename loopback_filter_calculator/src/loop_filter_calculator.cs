@@ -1674,18 +1674,18 @@ namespace loopback_filter_calculator
 
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotGain.PeData.X[0, j] = (float)my_points[j];
+                plotGain.PeData.X[0, j] = my_points[j];
                 // Magnitude in dB (20·log10). Sign changes in this array mark the unity-gain
                 // crossing that find_zero looks for.
                 plotGain.PeData.Y[0, j] = (float)(20 * Math.Log10(ideal_gain[j]));
-                plotGain.PeData.X[1, j] = (float)my_points[j];
+                plotGain.PeData.X[1, j] = my_points[j];
                 plotGain.PeData.Y[1, j] = (float)(20 * Math.Log10(user_gain[j]));
 
                 user_gain_dB[j] = plotGain.PeData.Y[1, j];
 
-                plotGain.PeData.X[2, j] = (float)my_points[j];
+                plotGain.PeData.X[2, j] = my_points[j];
                 plotGain.PeData.Y[2, j] = (float)(20 * Math.Log10(closedLoop_ideal_gain[j]));
-                plotGain.PeData.X[3, j] = (float)my_points[j];
+                plotGain.PeData.X[3, j] = my_points[j];
                 plotGain.PeData.Y[3, j] = (float)(20 * Math.Log10(closedLoop_user_gain[j]));
             }
             plotGain.PeGrid.Configure.XAxisScaleControl = Gigasoft.ProEssentials.Enums.ScaleControl.Log;
@@ -1736,13 +1736,13 @@ namespace loopback_filter_calculator
 
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotGain.PeData.X[4, j] = (float)my_points[j];
+                plotGain.PeData.X[4, j] = my_points[j];
                 plotGain.PeData.Y[4, j] = (float)pm_ideal_phase[j];
             }
             plotNoise.PeString.SubsetLabels[1] = "User Defined";
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotGain.PeData.X[5, j] = (float)my_points[j];
+                plotGain.PeData.X[5, j] = my_points[j];
                 plotGain.PeData.Y[5, j] = (float)pm_user_phase[j];
             }
             plotGain.Refresh();
@@ -1753,7 +1753,7 @@ namespace loopback_filter_calculator
             int bw_index = find_zero(user_gain_dB);
             if (bw_index < sweeping_points)
             {
-                bw = (int)(my_points[bw_index] / FREQ_STEP_SIZE);
+                bw = my_points[bw_index] / FREQ_STEP_SIZE;
                 pm = 180 + user_phase[bw_index];
                 // Truncates toward zero to two decimals rather than rounding, for example 52.678 →
                 // 52.67.
@@ -2266,19 +2266,19 @@ namespace loopback_filter_calculator
             }
             for (int j = 0; j < sweeping_points; j++)
             {
-                plotNoise.PeData.X[1, j] = (float)my_points[j];
+                plotNoise.PeData.X[1, j] = my_points[j];
                 plotNoise.PeData.Y[1, j] = (float)(10 * Math.Log10(ref_noise[j]));
-                plotNoise.PeData.X[2, j] = (float)my_points[j];
+                plotNoise.PeData.X[2, j] = my_points[j];
                 plotNoise.PeData.Y[2, j] = (float)(10 * Math.Log10(pfd_noise[j]));
-                plotNoise.PeData.X[3, j] = (float)my_points[j];
+                plotNoise.PeData.X[3, j] = my_points[j];
                 plotNoise.PeData.Y[3, j] = (float)(10 * Math.Log10(vco_noise[j]));
                 if(b_plot_mod_noise)
                 {
-                    plotNoise.PeData.X[4, j] = (float)my_points[j];
+                    plotNoise.PeData.X[4, j] = my_points[j];
                     plotNoise.PeData.Y[4, j] = (float)(10 * Math.Log10(mod_noise[j]));
                 }
 
-                plotNoise.PeData.X[0,j] = (float)my_points[j];
+                plotNoise.PeData.X[0,j] = my_points[j];
                 // Components are added in linear power before converting to dB. Adding the dB
                 // values instead would give the wrong total.
                 total_noise = ref_noise[j] + vco_noise[j] + pfd_noise[j] + mod_noise[j];
