@@ -2285,7 +2285,7 @@ namespace loopback_filter_calculator
                 plotNoise.PeData.Y[0, j] = (float)(10 * Math.Log10(total_noise));
                 // Rectangle-rule integral with the 1 kHz step as width, covering 1 kHz to 10 MHz
                 // as shown in the label.
-                integrated_noise += (total_noise * 1000 );
+                integrated_noise += (total_noise * FREQ_STEP_SIZE );
             }
             plotNoise.PeGrid.Configure.XAxisScaleControl = Gigasoft.ProEssentials.Enums.ScaleControl.Log;
             plotNoise.Refresh();
